@@ -54,7 +54,7 @@ public static class Program
             Input.horizontal = axis;
             for (int frame = (int)MathF.Round(seconds * 60); frame > 0; frame--) Engine.Frame(1f / 60);
             Console.WriteLine($"{game.partner.GetComponent<TextMesh>().text}  {game.DURABILITY_LABEL.text}  x={game.PLAYER_CAR_OBJ.transform.position.x:0.00}" +
-                $"  cars={Engine.scene.Count(o => o.GetComponent<ENEMY_ROUTINE>() != null)}  road={Find<ROAD_ROUTINE>().GetComponent<Renderer>().material.mainTextureOffset.y:0.00}");
+                $"  cars={Engine.scene.Count(o => o.GetComponent<ENEMY_ROUTINE>() != null)}  road={Find<Renderer>().material.mainTextureOffset.y:0.00}");
         }
     }
 }

@@ -66,6 +66,6 @@ public class GameTests
     {
         for (int frame = 0; frame < 6; frame++) Engine.Frame(0.5f);
         Assert.Equal("PUNKTY: 2", game.partner.GetComponent<TextMesh>().text);
-        Assert.Equal(3 * 0.5f, Program.Find<ROAD_ROUTINE>().GetComponent<Renderer>().material.mainTextureOffset.y);
+        Assert.Equal(3 * 0.5f, Program.Find<Renderer>().material.mainTextureOffset.y);
     }
 }
