@@ -37,8 +37,7 @@ public class ENEMY_SPAWN : MonoBehaviour {
     {
         int RANDOM = Random.Range(0, 3);
 
-        // Lane 0 also gets a rotated, faster oncoming car; the plain car below is spawned in every
-        // case, so lane 0 gets two cars at the same point.
+        // Lane 0 gets a rotated, faster oncoming car in place of the plain car below.
         if (RANDOM == 0) //nadjezdza od gory
         {
 
@@ -46,8 +45,8 @@ public class ENEMY_SPAWN : MonoBehaviour {
             TEMP.GetComponent<ENEMY_ROUTINE>().direction = 1;
             TEMP.GetComponent<ENEMY_ROUTINE>().CivilCarSpeed = 12f;
         }
-
-        Instantiate(ENEMY_CAR, new Vector3(PASY_TAB[RANDOM], 6.0f, 0.0f), Quaternion.identity);
+        else
+            Instantiate(ENEMY_CAR, new Vector3(PASY_TAB[RANDOM], 6.0f, 0.0f), Quaternion.identity);
     }
 
 }

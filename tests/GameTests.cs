@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -21,20 +22,18 @@ public class GameTests
     [Fact]
     public void Traffic()
     {
-        for (int round = 0; round < 100; round++)
+        var lanes = new Dictionary<float, float>(); // lane x: y a quarter second after the spawn
+        Engine.Frame(0.25f);
+        for (int round = 0; round < 100 && lanes.Count < 3; round++)
         {
-            Engine.Frame(0.75f);
+            Engine.Frame(0.5f);
             Engine.Frame(0.25f);
-            var fresh = Engine.scene.Where(o => o.transform.position.y == 6).Select(o => o.GetComponent<ENEMY_ROUTINE>()).OrderBy(c => c.direction).ToList();
-            var lane = fresh[0].transform.position.x;
-            Assert.Contains(lane, new[] { -2.03f, -0.07f, 1.93f });
-            Assert.Equal(lane == -2.03f ? 2 : 1, fresh.Count);
-            if (fresh.Count < 2) continue;
+            var fresh = Engine.scene.Single(o => o.transform.position.y == 6).transform;
+            var lane = fresh.position.x;
             Engine.Frame(0.25f);
-            Assert.Equal((4.25f, 3f), (fresh[0].transform.position.y, fresh[1].transform.position.y));
-            return;
+            lanes[lane] = fresh.position.y;
         }
-        Assert.Fail("no car in lane 0");
+        Assert.Equal(new Dictionary<float, float> { [-2.03f] = 3, [-0.07f] = 4.25f, [1.93f] = 4.25f }, lanes);
     }
 
     [Fact]
