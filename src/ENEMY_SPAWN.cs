@@ -35,7 +35,7 @@ public class ENEMY_SPAWN : MonoBehaviour {
 
     private void SPAWN_ENEMY()
     {
-        int RANDOM = Random.Range(0, 3);
+        int RANDOM = Random.Range(0, PASY_TAB.Length);
 
         // Lane 0 gets a rotated, faster oncoming car in place of the plain car below.
         if (RANDOM == 0) //nadjezdza od gory
