@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class ENEMY_ROUTINE : MonoBehaviour {
 
-    private Vector3 civilCarPosition;
     public float CivilCarSpeed = 7f, crashDamage = 40f;
     public int direction = -1;
 
